@@ -132,15 +132,14 @@ namespace XPSKnowledgeViewer
                 else if (path.EndsWith(".docx"))
                 {
                     e.Cancel = true;
-                    Uri uri = Utils.MakeUriToChm(Path.GetFileNameWithoutExtension(path));
+                    Uri uri = Utils.MakeUriToChm(Path.GetFileName(path));
                     this.webBrowser.Navigate(uri);
                 }
-                else if (absolutePath.Contains(LanguageTranslation.NXL("vgd")) || absolutePath.Contains(LanguageTranslation.NXL("vgp")))
+                else if (absolutePath.Contains(LanguageTranslation.NXL(".vgd")) || absolutePath.Contains(LanguageTranslation.NXL(".vgp")))
                 {
 
                     // This passes AbsolutePath, which is still percent-encoded. OpenVGD_VGP
-                    // decodes the spaces. The test matches "vgd" or "vgp" anywhere in the path,
-                    // not only in the extension.
+                    // decodes the spaces.
                     OpenVGD_VGP(e.Url.AbsolutePath);
                     e.Cancel = true;
 
@@ -324,7 +323,7 @@ namespace XPSKnowledgeViewer
             dictionary.Add("Y" ,	"Yttrium");
             dictionary.Add("ZR"	,"Zirconium");
             dictionary.Add("NB"	,"Niobium");
-            dictionary.Add("MO"	,"Molybenum");
+            dictionary.Add("MO"	,"Molybdenum");
             dictionary.Add("TC"	,"Technetium");
             dictionary.Add("RU"	,"Ruthenium");
             dictionary.Add("RH"	,"Rhodium");
@@ -346,7 +345,7 @@ namespace XPSKnowledgeViewer
             dictionary.Add("PM"	,"Promethium");
             dictionary.Add("SM"	,"Samarium");
             dictionary.Add("EU"	,"Europium");
-            dictionary.Add("GD"	,"Gadolinium ");
+            dictionary.Add("GD"	,"Gadolinium");
             dictionary.Add("TB"	,"Terbium");
             dictionary.Add("DY"	,"Dysprosium");
             dictionary.Add("HO"	,"Holmium");
@@ -360,7 +359,7 @@ namespace XPSKnowledgeViewer
             dictionary.Add("RE"	,"Rhenium");
             dictionary.Add("OS"	,"Osmium");
             dictionary.Add("IR"	,"Iridium");
-            dictionary.Add("PT"	,"Platinuum");
+            dictionary.Add("PT"	,"Platinum");
             dictionary.Add("AU"	,"Gold");
             dictionary.Add("HG"	,"Mercury");
             dictionary.Add("TL"	,"Thallium");
@@ -407,9 +406,9 @@ namespace XPSKnowledgeViewer
         {
             string docTitle = e.Url.ToString();
 
-            // Only a URL with exactly this prefix is reduced to a bare symbol. Any other URL finds
-            // no entry, so the title is left empty.
-            docTitle = docTitle.Replace("ms-its:C:/AvantageSystem/Knowledge/KB.chm::","");
+            // Only a URL with the prefix that MakeUriToChm makes for the help file is reduced to a
+            // bare symbol. Any other URL finds no entry, so the title is left empty.
+            docTitle = docTitle.Replace(Utils.MakeUriToChm("").ToString(), "");
 
             docTitle = docTitle.Replace(".htm", "");
             _DocTitle = SearchTitle(docTitle);
@@ -472,9 +471,9 @@ namespace XPSKnowledgeViewer
         void OpenVGD_VGP(string filename)
         {
             // Set data file to the filename to open
-            filename = filename.Replace('/', '\\');
+            filename = filename.Replace('/', '\\').TrimStart('\\');
             // Only %20 is decoded; other escapes are left as they are. Example:
-            // "/C:/Data/My%20Run.vgd" becomes "\C:\Data\My Run.vgd".
+            // "/C:/Data/My%20Run.vgd" becomes "C:\Data\My Run.vgd".
             filename = filename.Replace(LanguageTranslation.NXL("%20"), " ");
             filename = filename.Replace(LanguageTranslation.NXL("ms-its:"), "");
 
