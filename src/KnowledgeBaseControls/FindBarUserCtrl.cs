@@ -42,7 +42,7 @@ namespace KnowledgeBaseControls
             // The page's own text ranges, reached late-bound through its DOM.
             dynamic body = ((dynamic)page.DomDocument).body;
             dynamic range = body.createTextRange();
-            if (_Match != null && ReferenceEquals(_MatchBody, body))
+            if (ReferenceEquals(_MatchBody, body))
             {
                 // Search from the end of the last match to the end of the page.
                 range.setEndPoint("StartToEnd", _Match);
