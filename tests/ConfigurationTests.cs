@@ -53,6 +53,11 @@ namespace Tests
             Assert.Equal(@"C:\KB\Knowledge\KB.chm", Configuration.HelpFile);
             Assert.Equal(@"C:\Setup", Configuration.SetupFolder);
             Assert.Equal((10, 20, 300, 400), (Configuration.XPos, Configuration.YPos, Configuration.Width, Configuration.Height));
+
+            Configuration.RootFolder = null;
+            Configuration.Save();
+            Assert.True(Configuration.Load());
+            Assert.Equal(@"C:\KB\bin", Configuration.BinFolder);
         }
 
         [Fact]

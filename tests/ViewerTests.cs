@@ -111,6 +111,9 @@ namespace Tests
             table.GetLastLeftClickedElementState(ref symbol, ref atomicNumber, ref nucleonNumber, ref stable);
             Assert.Equal(("Fe", 26, 56, true), (symbol, atomicNumber, nucleonNumber, stable));
             Assert.Equal(new Uri("ms-its:" + _SystemFolder + @"\Knowledge\KB.chm::Fe.htm"), Field(_Viewer, "_CurrentUri"));
+            var contents = new Uri("ms-its:" + _SystemFolder + @"\Knowledge\KB.chm::Contents.htm");
+            Call(Field(_Viewer, "webBrowser"), "OnNavigated", new WebBrowserNavigatedEventArgs(contents));
+            Assert.Equal(contents, Field(_Viewer, "_CurrentUri"));
 
             Press(Find("PeriodicTableButton"));
             Call(form, "OnDeactivate", EventArgs.Empty);
@@ -145,6 +148,8 @@ namespace Tests
 
             Assert.True(Navigating("file://localhost/C:/Data/My%20Run.vgd").Cancel);
             Assert.Equal(new[] { @"C:\Data\My Run.vgd" }, files);
+            Navigating("file://localhost/C:/Data/Run%231.vgd");
+            Assert.Equal(new[] { @"C:\Data\Run#1.vgd" }, files);
 
             files = null;
             Assert.False(Navigating("file:///C:/Docs/avgdepth.htm").Cancel);

@@ -98,9 +98,10 @@ namespace KnowledgeBaseConfiguration {
                     writer.WriteElementString(_Field_Height, _Height.ToString());
                     writer.WriteElementString(_Field_RootFolder, _RootFolder);
                     // Strips the root to restore the relative form Load expects; Replace removes
-                    // every occurrence of the root text, not just a leading one.
-                    writer.WriteElementString(_Field_BinFolder, _BinFolder.Replace(_RootFolder, ""));
-                    writer.WriteElementString(_Field_DataFolder, _DataFolder.Replace(_RootFolder, ""));
+                    // every occurrence of the root text, not just a leading one. With no root, the
+                    // folders are written as they are.
+                    writer.WriteElementString(_Field_BinFolder, string.IsNullOrEmpty(_RootFolder) ? _BinFolder : _BinFolder?.Replace(_RootFolder, ""));
+                    writer.WriteElementString(_Field_DataFolder, string.IsNullOrEmpty(_RootFolder) ? _DataFolder : _DataFolder?.Replace(_RootFolder, ""));
                     writer.WriteElementString(_Field_HelpFile, _HelpFile);
                     writer.WriteEndDocument();
                     writer.Flush();

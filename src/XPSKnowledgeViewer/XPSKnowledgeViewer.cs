@@ -120,8 +120,10 @@ namespace XPSKnowledgeViewer
                     e.Cancel = true;
                     if (System.IO.File.Exists(path))
                     {
-                        var process = new Process { StartInfo = { FileName = path } };
-                        process.Start();
+                        using (var process = new Process { StartInfo = { FileName = path } })
+                        {
+                            process.Start();
+                        }
                     }
                     else
                     {
@@ -139,7 +141,7 @@ namespace XPSKnowledgeViewer
                 {
 
                     // This passes AbsolutePath, which is still percent-encoded. OpenVGD_VGP
-                    // decodes the spaces.
+                    // decodes it.
                     OpenVGD_VGP(e.Url.AbsolutePath);
                     e.Cancel = true;
 
@@ -205,6 +207,7 @@ namespace XPSKnowledgeViewer
 
         private void webBrowser_Navigated(object sender, WebBrowserNavigatedEventArgs e)
         {
+            _CurrentUri = e.Url;
         }
 
         private void GeneralBar_ContentsButtonClick(object sender, EventArgs e)
@@ -246,7 +249,7 @@ namespace XPSKnowledgeViewer
 
             // The pop-up has no border and a Manual start position, so this Location takes effect
             // when it is shown.
-            this.PeriodicTableForm.Location = this.DocumentBar.PointToScreen(DocumentLocationFromParent);
+            this.PeriodicTableForm.Location = this.DocumentBar.Parent.PointToScreen(DocumentLocationFromParent);
             
             this.PeriodicTableForm.Show();
         }
@@ -258,8 +261,7 @@ namespace XPSKnowledgeViewer
 
             if (e.UriToOpen != null)
             {
-                // Uri's != compares by value. Opening the same Uri that this handler opened last
-                // does nothing.
+                // Uri's != compares by value. Opening the page that is shown does nothing.
                 if (_CurrentUri != e.UriToOpen)
                 {
                     this.webBrowser.Navigate(e.UriToOpen);
@@ -472,9 +474,8 @@ namespace XPSKnowledgeViewer
         {
             // Set data file to the filename to open
             filename = filename.Replace('/', '\\').TrimStart('\\');
-            // Only %20 is decoded; other escapes are left as they are. Example:
-            // "/C:/Data/My%20Run.vgd" becomes "C:\Data\My Run.vgd".
-            filename = filename.Replace(LanguageTranslation.NXL("%20"), " ");
+            // Escapes are decoded. Example: "/C:/Data/My%20Run.vgd" becomes "C:\Data\My Run.vgd".
+            filename = Uri.UnescapeDataString(filename);
             filename = filename.Replace(LanguageTranslation.NXL("ms-its:"), "");
 
             // The list is replaced on each link, so it always holds exactly one file.
