@@ -528,10 +528,10 @@ namespace XPSKnowledgeViewer
             // code, so they are not turned into KeyEventArgs.
             if ((msg.Msg != 0x102) && (msg.Msg != 0x106) && (msg.Msg != 0x286))
             {
-                evt = new KeyEventArgs(((Keys)((int)((long)msg.WParam))) | Control.ModifierKeys);
+                evt = new KeyEventArgs((Keys)(int)(long)msg.WParam | Control.ModifierKeys);
                 // Only WM_KEYDOWN and WM_SYSKEYDOWN raise OnKeyDown. Other messages stop here only
                 // if Handled was already set.
-                if ((msg.Msg == 0x100) || (msg.Msg == 260))
+                if ((msg.Msg == 0x100) || (msg.Msg == 0x104))
                 {
                     this.OnKeyDown(evt);
                 }
