@@ -284,7 +284,8 @@ namespace XPSKnowledgeViewer
         {
             // Keys are upper-case symbols because SearchTitle upper-cases its key before the
             // lookup. A duplicate key here would throw from Add.
-            dictionary = new Dictionary<  string,    string>(); dictionary.Add("H"	, "Hydrogen");
+            dictionary = new Dictionary<string, string>();
+            dictionary.Add("H"	,"Hydrogen");
             dictionary.Add("HE"	,"Helium");
             dictionary.Add("LI"	,"Lithium");
             dictionary.Add("BE"	,"Beryllium");
@@ -386,14 +387,14 @@ namespace XPSKnowledgeViewer
         }
         private string SearchTitle(string key)
         {
-            string TITLE="";
+            string title = "";
             try
             {
                 // The lookup ignores case ("fe" finds "Iron"). An unknown key returns "", and a
                 // null key throws and also returns "".
-                if (dictionary.ContainsKey(key.ToUpper()) == true)
+                if (dictionary.ContainsKey(key.ToUpper()))
                 {
-                    TITLE = dictionary[key.ToUpper()];
+                    title = dictionary[key.ToUpper()];
                 }
             }
             catch (System.Exception)
@@ -401,7 +402,7 @@ namespace XPSKnowledgeViewer
                 
             }
             
-            return TITLE;
+            return title;
         }
 
         private void webBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
